@@ -128,7 +128,7 @@ public class CharacterController : MonoBehaviour {
 		Vector3 rot = transform.rotation.eulerAngles;
 		// Snaps yaw to the nearest multiple of 90, e.g. 93 becomes 90.
 		rot.y = Mathf.Round(rot.y / 90f) * 90f;		
-		transform.rotation.eulerAngles.Set(rot.x, rot.y, rot.z);
+		transform.rotation = Quaternion.Euler(rot);
 	}
 
 	void Failed()
