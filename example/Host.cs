@@ -10,7 +10,7 @@ public class Host
 {
 	public readonly GameObject player;
 	readonly Transform ui;
-	readonly float groundY = 1;
+	const float groundY = 1;
 	Dictionary<string, string> last = new Dictionary<string, string>();
 
 	/// <summary>Builds the scene with settings kept in prefsPath and runs its first frame.</summary>

@@ -45,7 +45,7 @@ namespace UnityEngine
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			Object copy = Instantiate(original);
-			Transform t = copy as Transform ?? ((copy as GameObject)?.transform ?? ((Component)copy).transform);
+			Transform t = (copy as GameObject ?? ((Component)copy).gameObject).transform;
 			t.position = position;
 			t.rotation = rotation;
 			return copy;
