@@ -230,6 +230,10 @@ public class Host
 			case "land":
 				Land();
 				break;
+			case "leave":
+				player.SendMessage("OnCollisionExit", new Collision());
+				Frames(1);
+				break;
 			case "fall":
 				Pitfall pit = Nearest<Pitfall>("Pitfall");
 				if (pit != null && pit.collider.enabled)
@@ -245,7 +249,7 @@ public class Host
 				last.Clear();
 				break;
 			default:
-				return "commands: wait SECONDS, press BUTTON, tilt X Y, touch PHASE X Y [DX DY], click NAME, hit NAME, land, fall, show\n";
+				return "commands: wait SECONDS, press BUTTON, tilt X Y, touch PHASE X Y [DX DY], click NAME, hit NAME, land, leave, fall, show\n";
 		}
 		return note + Changes();
 	}

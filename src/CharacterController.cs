@@ -334,7 +334,7 @@ public class CharacterController : MonoBehaviour {
 			if (transform.position.y < mingrounded)mingrounded = transform.position.y;
 			
     }
-	void OnCollisionLeave(Collision col)
+	void OnCollisionExit(Collision col)
     {		
             grounded = false;
     }
@@ -380,6 +380,8 @@ public class CharacterController : MonoBehaviour {
 		}
 		else
 		{
+			// A shell still fading from the last boost is removed before the new one replaces it.
+			try{DestroyImmediate(boostShellToDelete[0].gameObject);}catch{}
 			Transform sh = (Transform)Instantiate(boostShells[0],model.position,model.rotation);
 			sh.parent = model;
 			boostShellToDelete[0] = sh;
@@ -422,11 +424,11 @@ public class CharacterController : MonoBehaviour {
 			boostShellToDelete[0].GetChild(0).particleSystem.startColor = new Color(1,0,0,0.4f);
 			boostShellToDelete[0].GetChild(1).particleSystem.startSpeed = 0.5f;
 			boostShellToDelete[0].GetChild(1).particleSystem.startColor = new Color(1,0,0,0.4f);
-			// Removes the +18 at once; run_boost, and so wall immunity, stays on for 3 more
-			// seconds while the effect turns red.
-			speed -= 18f;
-			Invoke("EndRunBoostComplete",3f);
 		}catch{}
+		// Removes the +18 at once; run_boost, and so wall immunity, stays on for 3 more
+		// seconds while the effect turns red.
+		speed -= 18f;
+		Invoke("EndRunBoostComplete",3f);
 	}
 	void EndRunBoostComplete()
 	{
@@ -525,6 +527,7 @@ public class CharacterController : MonoBehaviour {
 				GameScreen.instance.ReadyAbility();
 			}
 		}
+			try{DestroyImmediate(boostShellToDelete[2].gameObject);}catch{}
 			Transform sh = (Transform)Instantiate(boostShells[2],model.position,model.rotation);
 			sh.parent = model;
 			boostShellToDelete[2] = sh;
@@ -567,6 +570,7 @@ public class CharacterController : MonoBehaviour {
 		speed-=slow;
 		// Slow-down removes 1 to 3 speed by level but never goes below 15.
 		if(speed<15f)speed=15f;
+		try{DestroyImmediate(boostShellToDelete[3].gameObject);}catch{}
 		Transform sh = (Transform)Instantiate(boostShells[3],model.position,model.rotation);
 		sh.parent = model;
 		boostShellToDelete[3] = sh;		
@@ -645,6 +649,12 @@ public class CharacterController : MonoBehaviour {
 		try{EndRunBoost();}catch(System.Exception e){print ("Ending Run Boost Failed");}
 		try{EndMegaCoinBoost();}catch(System.Exception e){print ("Ending Mega Coint Boost Failed");}
 		try{EndSlowBoost();}catch(System.Exception e){print ("Ending Slow Boost Failed");}
+		// Timers still pending are dropped so they cannot act on the next run.
+		CancelInvoke("EndRunBoost");
+		CancelInvoke("EndRunBoostComplete");
+		CancelInvoke("EndMagneteBoost");
+		CancelInvoke("EndMegaCoinBoost");
+		CancelInvoke("EndSlowBoost");
 		
 		// Shell children are collected first and destroyed afterwards so the child list is not
 		// changed while it is being walked.

@@ -18,12 +18,13 @@ public class ShadowFollow : MonoBehaviour {
 	void Update () {
 		if (!what) {return;}
 		
-		if (what.transform.position.y < whaty0) 
+		if (what.transform.position.y < whaty0 || transform.position.y < y0) 
 		{
 			var v3TPos = transform.position;
 			
-			// Keeps the shadow's offset, e.g. target 1.0 to 0.4 moves the shadow down 0.6.
-			v3TPos.y = y0 + what.transform.position.y - whaty0;
+			// Keeps the shadow's offset, e.g. target 1.0 to 0.4 moves the shadow down 0.6; back at
+			// or above its start height the shadow returns to its own.
+			v3TPos.y = y0 + Mathf.Min(what.transform.position.y - whaty0, 0f);
 			
 			transform.position = v3TPos;
 		}

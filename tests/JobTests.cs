@@ -78,6 +78,8 @@ public class JobTests : Scene
 	{
 		Start();
 		Do("click Start button");
+		Assert.DoesNotContain("played: jump", Do("leave", "press Fire"));
+		Do("land");
 		Assert.Contains("played: jump", Do("press Fire"));
 		Assert.Equal(1.2f, host.player.transform.position.y, 3);
 		Assert.DoesNotContain("played: jump", Do("press Fire"));
@@ -121,6 +123,12 @@ public class JobTests : Scene
 		Do("hit Boost");
 		Assert.Equal(100, runner.coinCount);
 		Assert.Equal("GameScreen", See("windows"));
+		Do("click Pause button", "click Main button", "click Start button", "wait 1.2");
+		Assert.Contains("effects: Sprint Boost(Clone)", Do("hit Boost"));
+		Assert.Equal(36, runner.speed);
+		Do("wait 10");
+		Assert.False(CharacterController.GetBoost(1));
+		Assert.Equal(18, runner.speed);
 	}
 
 	[Fact]
