@@ -527,7 +527,7 @@ public class CharacterController : MonoBehaviour {
 				GameScreen.instance.ReadyAbility();
 			}
 		}
-			try{DestroyImmediate(boostShellToDelete[2].gameObject);}catch{}
+			EndMegaCoinBoost();
 			Transform sh = (Transform)Instantiate(boostShells[2],model.position,model.rotation);
 			sh.parent = model;
 			boostShellToDelete[2] = sh;
@@ -570,7 +570,7 @@ public class CharacterController : MonoBehaviour {
 		speed-=slow;
 		// Slow-down removes 1 to 3 speed by level but never goes below 15.
 		if(speed<15f)speed=15f;
-		try{DestroyImmediate(boostShellToDelete[3].gameObject);}catch{}
+		EndSlowBoost();
 		Transform sh = (Transform)Instantiate(boostShells[3],model.position,model.rotation);
 		sh.parent = model;
 		boostShellToDelete[3] = sh;		
