@@ -12,38 +12,38 @@ public class Coin : MonoBehaviour {
 		
 		// 90000 works as a limit the run practically never reaches, so without the upgrade coins
 		// stay worth 1. Higher levels lower the limit for value 2 and then add value 3.
-		int dist10value=90000;
-		int dist10value2=90000;
+		int value2Distance=90000;
+		int value3Distance=90000;
 		switch(Globals.instance.multiCoinBonusLevel)
         {
 			case 1:
-            dist10value=2000;
+            value2Distance=2000;
             break;
 			case 2:
-            dist10value=1500;
+            value2Distance=1500;
             break;
 			case 3:
-            dist10value=1500;
-			dist10value2=2000;
+            value2Distance=1500;
+			value3Distance=2000;
             break;
 			case 4:
-            dist10value=1500;
-			dist10value2=1500;
+            value2Distance=1500;
+			value3Distance=1500;
             break;
 			case 5:
-            dist10value=1000;
-			dist10value2=1500;
+            value2Distance=1000;
+			value3Distance=1500;
             break;
 		}	
 		
 		// Above the limit there is a 1 in 4 chance of a value-2 coin; the second roll can then
 		// raise it to 3, replacing the material.
-		if(CharacterController.instance.distance>dist10value && Random.Range(0,4) == 0)
+		if(CharacterController.instance.distance>value2Distance && Random.Range(0,4) == 0)
 		{
 			model.GetChild(0).renderer.material = Globals.instance.coins[1];
 			coinValue=2;
 		}
-		if(CharacterController.instance.distance>dist10value2 && Random.Range(0,4) == 0)
+		if(CharacterController.instance.distance>value3Distance && Random.Range(0,4) == 0)
 		{
 			model.GetChild(0).renderer.material = Globals.instance.coins[2];
 			coinValue=3;
@@ -58,8 +58,7 @@ public class Coin : MonoBehaviour {
 			Vector3 distance = transform.position - CharacterController.instance.model.transform.position;
 			if(distance.magnitude<3f)
 			{
-				distance = Vector3.MoveTowards(transform.position,CharacterController.instance.model.transform.position,Time.deltaTime*2*CharacterController.instance.speed);
-				transform.position = distance;
+				transform.position = Vector3.MoveTowards(transform.position,CharacterController.instance.model.transform.position,Time.deltaTime*2*CharacterController.instance.speed);
 			}
 		}
 		model.Rotate(0,rotSpeed*Time.deltaTime,0);
