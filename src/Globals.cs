@@ -151,37 +151,37 @@ public class Globals : MonoBehaviour {
 		
 		//preference controll//	
 		//buyed costumes
-		string[] costumesplit = PlayerPrefs.GetString("costumePrices","0 1 1 1").Split(' ');
+		string[] tokens = PlayerPrefs.GetString("costumePrices","0 1 1 1").Split(' ');
 		// The array index is 1-based while the tokens are 0-based, so "0 1 1 1" fills
 		// costumePrices[1..4]. More than 5 tokens would run past the array, and a non-numeric or
 		// empty token makes int.Parse throw.
-		for( int i = 1; i <= costumesplit.Length; i++)
+		for( int i = 1; i <= tokens.Length; i++)
 		{
-			costumePrices[i] = int.Parse( costumesplit[i-1] );
+			costumePrices[i] = int.Parse( tokens[i-1] );
 		}
 		
 		
 		//upgrades levels//	
 		
-		costumesplit = PlayerPrefs.GetString("upgradesLevels","0 0 0 0 0").Split(' ');
+		tokens = PlayerPrefs.GetString("upgradesLevels","0 0 0 0 0").Split(' ');
 		// Token order must match Save. A stored string with fewer than 5 tokens throws.
-		runBonusLevel = int.Parse( costumesplit[0] );
-		magnetBonusLevel = int.Parse( costumesplit[1] );
-		megaCoinBonusLevel = int.Parse( costumesplit[2] );
-		slowBonusLevel = int.Parse( costumesplit[3] );
-		multiCoinBonusLevel = int.Parse( costumesplit[4] );
+		runBonusLevel = int.Parse( tokens[0] );
+		magnetBonusLevel = int.Parse( tokens[1] );
+		megaCoinBonusLevel = int.Parse( tokens[2] );
+		slowBonusLevel = int.Parse( tokens[3] );
+		multiCoinBonusLevel = int.Parse( tokens[4] );
 
 		
 		//statistic
-		costumesplit = PlayerPrefs.GetString("statistics","0 1 0 0 0 0 0").Split(' ');
+		tokens = PlayerPrefs.GetString("statistics","0 1 0 0 0 0 0").Split(' ');
 		// Seven tokens in the order Save writes them. The default starts with costume 1 selected.
-		numOfCoins = int.Parse( costumesplit[0] );
-		currentCostume = int.Parse( costumesplit[1] );
-		bestCoins = int.Parse( costumesplit[2] );
-		totalCoins = int.Parse( costumesplit[3] );
-		bestDistance = int.Parse( costumesplit[4] );
-		totalDistance = int.Parse( costumesplit[5] );
-		totalRuns = int.Parse( costumesplit[6] );
+		numOfCoins = int.Parse( tokens[0] );
+		currentCostume = int.Parse( tokens[1] );
+		bestCoins = int.Parse( tokens[2] );
+		totalCoins = int.Parse( tokens[3] );
+		bestDistance = int.Parse( tokens[4] );
+		totalDistance = int.Parse( tokens[5] );
+		totalRuns = int.Parse( tokens[6] );
 		
 
 		tutorial = PlayerPrefs.GetInt("tutorial",0);
@@ -195,42 +195,42 @@ public class Globals : MonoBehaviour {
 	
 	public  void Save(){
 		//buyed costumes
-		string saveCostume = string.Empty;
-		saveCostume = costumePrices[1].ToString();		
+		string saved = string.Empty;
+		saved = costumePrices[1].ToString();		
 		// Only costumes 1–4 are saved, which gives the four tokens Awake reads back.
 		for(int i = 2; i <= 4; i++)
 		{			
-			saveCostume += " "+ costumePrices[i].ToString();
+			saved += " "+ costumePrices[i].ToString();
 		}		
-		PlayerPrefs.SetString("costumePrices",saveCostume);
+		PlayerPrefs.SetString("costumePrices",saved);
 		
 		
 		//upgrades levels		
-		saveCostume = string.Empty;
-		saveCostume = runBonusLevel.ToString();		
-		saveCostume += " "+ magnetBonusLevel.ToString();		
-		saveCostume += " "+ megaCoinBonusLevel.ToString();	
-		saveCostume += " "+ slowBonusLevel.ToString();	
-		saveCostume += " "+ multiCoinBonusLevel.ToString();			
+		saved = string.Empty;
+		saved = runBonusLevel.ToString();		
+		saved += " "+ magnetBonusLevel.ToString();		
+		saved += " "+ megaCoinBonusLevel.ToString();	
+		saved += " "+ slowBonusLevel.ToString();	
+		saved += " "+ multiCoinBonusLevel.ToString();			
 				
 
-		PlayerPrefs.SetString("upgradesLevels",saveCostume);		
+		PlayerPrefs.SetString("upgradesLevels",saved);		
 		//end
 		
 		
 		
 		//statistic
-		saveCostume = string.Empty;
+		saved = string.Empty;
 		// This order must stay in step with the parsing in Awake.
-		saveCostume = numOfCoins.ToString();		
-		saveCostume += " "+ currentCostume.ToString();
-		saveCostume += " "+ bestCoins.ToString();
-		saveCostume += " "+ totalCoins.ToString();
-		saveCostume += " "+ bestDistance.ToString();
-		saveCostume += " "+ totalDistance.ToString();
-		saveCostume += " "+ totalRuns.ToString();
+		saved = numOfCoins.ToString();		
+		saved += " "+ currentCostume.ToString();
+		saved += " "+ bestCoins.ToString();
+		saved += " "+ totalCoins.ToString();
+		saved += " "+ bestDistance.ToString();
+		saved += " "+ totalDistance.ToString();
+		saved += " "+ totalRuns.ToString();
 		
-		PlayerPrefs.SetString("statistics",saveCostume);
+		PlayerPrefs.SetString("statistics",saved);
 		
 		PlayerPrefs.SetInt("tutorial",tutorial);
 		//end
