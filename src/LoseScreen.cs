@@ -77,8 +77,8 @@ public class LoseScreen : MonoBehaviour
 	{
 		// Banner spans the screen width minus the border, inset by half the border on each side;
 		// height is 0.2667 of that width, e.g. 720 wide with border 20 gives 700 by about 187.
-		Rect a = new Rect(Global.myInstance.adBorderThickness/2f, Global.myInstance.adBorderThickness/2f, Screen.width-Global.myInstance.adBorderThickness, (Screen.width-Global.myInstance.adBorderThickness)*0.266666666f);
+		Rect banner = new Rect(Global.myInstance.adBorderThickness/2f, Global.myInstance.adBorderThickness/2f, Screen.width-Global.myInstance.adBorderThickness, (Screen.width-Global.myInstance.adBorderThickness)*0.266666666f);
 		// The returned flag is kept and passed back on every OnGUI call.
-		shownBefore = Global.drawInHouseAd(a, shownBefore);
+		shownBefore = Global.drawInHouseAd(banner, shownBefore);
 	}
 }

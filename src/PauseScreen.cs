@@ -44,7 +44,7 @@ public class PauseScreen : MonoBehaviour
 	protected bool shownBefore = false; 
 	public void OnGUI()
 	{
-		Rect a = new Rect(Global.myInstance.adBorderThickness/2f, Global.myInstance.adBorderThickness/2f, Screen.width-Global.myInstance.adBorderThickness, (Screen.width-Global.myInstance.adBorderThickness)*0.266666666f);
-		shownBefore = Global.drawInHouseAd(a, shownBefore);
+		Rect banner = new Rect(Global.myInstance.adBorderThickness/2f, Global.myInstance.adBorderThickness/2f, Screen.width-Global.myInstance.adBorderThickness, (Screen.width-Global.myInstance.adBorderThickness)*0.266666666f);
+		shownBefore = Global.drawInHouseAd(banner, shownBefore);
 	}
 }
