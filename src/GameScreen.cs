@@ -55,9 +55,9 @@ public class GameScreen : MonoBehaviour
 	
 	public void UpdateBonusProgress()
 	{
-		// Both operands are cast to float so the fill is a fraction, e.g. 3/10 gives 0.3; integer
+		// The count is cast to float so the fill is a fraction, e.g. 3/10 gives 0.3; integer
 		// division would give 0 until the target is reached.
-		bonusProgress.value = (float)CharacterController.instance.bonusCount/(float)CharacterController.instance.bonusTarget;
+		bonusProgress.value = (float)CharacterController.instance.bonusCount/CharacterController.instance.bonusTarget;
 		coinCount.text = CharacterController.instance.coinCount.ToString();
 	}
 	
