@@ -2,8 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job, each played through the host's scene as a user would.</summary>
-public class JobTests : Scene
+/// <summary>One test for each thing a player does, played through the host's scene as a user would.</summary>
+public class PlayTests : Scene
 {
 	[Fact]
 	public void StartShowsTheMainMenuWithTheSavedCostumeAndTheLevelLaidOut()

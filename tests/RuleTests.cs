@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules the jobs rest on.</summary>
+/// <summary>The rules that play rests on.</summary>
 public class RuleTests : Scene
 {
 	IEnumerable<GameObject> Sections() { return Engine.Objects.Where(o => o.GetComponent<Section>() != null); }
